@@ -1,0 +1,73 @@
+using UnityEngine;
+
+class LevelSymbolItem : MonoBehaviour
+{
+    private ModelLevelSimpleMessage message;
+
+	public SpriteRenderer[] stars;
+	public TextMesh num;
+	public SkinnedMeshRenderer body;
+
+	public Sprite lightSprite;
+	public Sprite darkSprite;
+	public Material lightBody;
+	public Material darkBody;
+
+    //引导粒子
+    public GameObject guidParticle;
+
+    public void bindMessage(ModelLevelSimpleMessage msg)
+    {
+        message = msg;
+		Flush();
+    }
+
+    public void Flush()
+    {
+        num.text = "" + message.id;
+        for (int i = 0; i < body.materials.Length; i++)
+        {
+            if (message.isOpen)
+            {
+                body.materials[i] = lightBody; 
+            }
+            else
+            {
+                body.materials[i] = darkBody; 
+                body.material = darkBody; 
+            }
+        }
+		if (message.starNumber > 0)
+		{
+			for (int i = 0; i < stars.Length; i++)
+			{
+				stars[i].gameObject.SetActive(true);
+				if (i < message.starNumber)
+				{
+					stars[i].sprite = lightSprite;
+				}
+				else
+				{
+					stars[i].sprite = darkSprite;
+				}
+			}
+		}
+		else
+		{
+			for (int i = 0; i < stars.Length; i++)
+			{
+				stars[i].gameObject.SetActive(false);
+			}
+		}
+
+        //引导粒子
+        if (message.id == ModelLevelCompleteManager.instance.NextChallengeLevel())
+        {
+            guidParticle.SetActive(true);
+        }
+        else
+        {
+            guidParticle.SetActive(false);
+        }
+    }
+}

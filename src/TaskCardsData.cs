@@ -1,0 +1,8 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TaskCardsData
+{
+	public int itemID;
+	public int itemNumber;
+}
