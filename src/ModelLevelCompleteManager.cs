@@ -125,8 +125,9 @@ public class ModelLevelCompleteManager {
 		//交换道具
 
 		Item itemLevel = ItemManager.instance.GetItem(ModelLevelManager.MAP_LEVEL);//当前已经开放的关卡
-		if( modelLvMsg.star > 0 && itemLevel.Count < modelLvMsg.levelID ){
-			ItemManager.instance.AddItem(ModelLevelManager.MAP_LEVEL, modelLvMsg.levelID - itemLevel.Count );
+		int lastOpenLevel = isOpenNext ? modelLvMsg.levelID + 1 : modelLvMsg.levelID;
+		if( modelLvMsg.star > 0 && itemLevel.Count < lastOpenLevel ){
+			ItemManager.instance.AddItem(ModelLevelManager.MAP_LEVEL, lastOpenLevel - itemLevel.Count );
 		}
 	}
 	
@@ -186,6 +187,10 @@ public class ModelLevelCompleteManager {
 		for(int i = 0 ;i < maxLevelNum ;i++){
 			tempMsg = ModelLevelManager.instance.getModelLevelMessage(i+1);
 			tempMsg.mStatue = LevelStatue.Open;
+		}
+		completeMessages = new List<ModelLevelCompleteMessage>();
+		for(int i = 0 ;i < ModelLevelManager.instance.getLevelCount() ;i++){
+			completeMessages.Add(new ModelLevelCompleteMessage(i+1, i < maxLevelNum));
 		}
 	}
 	

@@ -1,0 +1,9 @@
+public class ItemCountChangeEvent : GameEvent
+{
+    public int itemId;
+
+    public ItemCountChangeEvent(int itemId)
+    {
+        this.itemId = itemId;
+    }
+}

@@ -1,0 +1,7 @@
+namespace STGameData
+{
+    public class VIPMessage
+    {
+        public string vipName;
+    }
+}
