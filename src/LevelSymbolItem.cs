@@ -25,18 +25,20 @@ class LevelSymbolItem : MonoBehaviour
     public void Flush()
     {
         num.text = "" + message.id;
+        Material[] materials = body.materials;
         for (int i = 0; i < body.materials.Length; i++)
         {
             if (message.isOpen)
             {
-                body.materials[i] = lightBody; 
+                materials[i] = lightBody; 
             }
             else
             {
-                body.materials[i] = darkBody; 
+                materials[i] = darkBody; 
                 body.material = darkBody; 
             }
         }
+        body.materials = materials;
 		if (message.starNumber > 0)
 		{
 			for (int i = 0; i < stars.Length; i++)

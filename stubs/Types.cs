@@ -70,8 +70,10 @@ namespace UnityEngine
 
     public class SkinnedMeshRenderer : Component
     {
-        public Material[] materials = new Material[1];
-        public Material material { get { return materials[0]; } set { materials[0] = value; } }
+        // as in Unity, the getter hands back a copy: assign the whole array to change it
+        private Material[] list = new Material[1];
+        public Material[] materials { get { return (Material[])list.Clone(); } set { list = (Material[])value.Clone(); } }
+        public Material material { get { return list[0]; } set { list[0] = value; } }
     }
 
     public class BoxCollider : Component
