@@ -26,7 +26,7 @@ class LevelSymbolItem : MonoBehaviour
     {
         num.text = "" + message.id;
         Material[] materials = body.materials;
-        for (int i = 0; i < body.materials.Length; i++)
+        for (int i = 0; i < materials.Length; i++)
         {
             if (message.isOpen)
             {
