@@ -1,4 +1,5 @@
-using UnityEngine;using ItemID = System.Int32;using System;
+using UnityEngine;
+using System;
 using System.Collections.Generic;
 
 public class ChallengeFailedResultMessage{

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ItemID = System.Int32;
 
 /// <summary>
 /// 地图总管理单例类，管理加载不同的地图
