@@ -60,7 +60,6 @@ public class CardManager
 
         temp.AddRange(items);
 
-        var count = temp.Count;
         while (result.Count < nums)
         {
             if (temp.Count == 0)

@@ -61,15 +61,14 @@ public class ModelLevelUtil {
 
     public static List<Item> ChangeStringToItems(String str) { 
   
-        List<Item> GiftList = new List<Item>(); ;
+        List<Item> GiftList = new List<Item>();
         //101_60,102_60,103_60
         String[] items = str.Split(',');
 
         foreach (var item in items)
         {
             String[] temp = item.Split('_');
-            Item item2 = ItemManager.instance.CloneItem(int.Parse(temp[0]), int.Parse(temp[1]));    //创建道具集
-            GiftList.Add(item2);
+            GiftList.Add(ItemManager.instance.CloneItem(int.Parse(temp[0]), int.Parse(temp[1])));    //创建道具集
         }
         return GiftList;
     }
