@@ -51,7 +51,7 @@ public class ModelLevelSimpleMessage {
         physicalConsumption = message.physicalConsumption;
         Gift_Package_Reward = message.getGiftPackageReward();
         Full_Message = message;
-        isOpen = (ModelLevelCompleteManager.instance.NextChallengeLevel() >= id ? true : false);
+        isOpen = ModelLevelCompleteManager.instance.NextChallengeLevel() >= id;
 
     }
 
@@ -102,7 +102,7 @@ public class ModelLevelUtil {
     /// <returns></returns>
     public static bool Probability(int i) {
 
-        return i <= new System.Random().Next(0, 100) ? false : true;
+        return i > new System.Random().Next(0, 100);
     }
 
     public static System.DateTime GetNowTime()
