@@ -172,8 +172,8 @@ public class ModelLevelCompleteManager {
 		openLevel();
 	}
 
-	public void OnItemCountChangeEvent(object sender, GameEvent evet) {
-		ItemCountChangeEvent cntChange = (ItemCountChangeEvent)evet;
+	public void OnItemCountChangeEvent(object sender, GameEvent e) {
+		ItemCountChangeEvent cntChange = (ItemCountChangeEvent)e;
 		if (cntChange.itemId == ModelLevelManager.MAP_LEVEL) {
 			openLevel();
 		}
