@@ -35,7 +35,6 @@ class LevelSymbolItem : MonoBehaviour
             else
             {
                 materials[i] = darkBody; 
-                body.material = darkBody; 
             }
         }
         body.materials = materials;
